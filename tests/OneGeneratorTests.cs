@@ -19,7 +19,7 @@ namespace Tests
 			Console.SetOut(output);
 			Console.SetIn(new StringReader("\n"));
 			Task main = Ui.Start(() => typeof(Form1).Assembly.EntryPoint.Invoke(null, null));
-			Form1 form = Ui.WaitForm<Form1>();
+			Form1 form = Ui.WaitForm<Form1>(main);
 			Assert.Equal("OneNote Generator", form.Text);
 			Ui.Click(form, button);
 			if (!quit)

@@ -23,6 +23,9 @@ namespace Tests
 
 		static Ui()
 		{
+			// Mono sends the quit of an Application.Exit called outside a message loop to the
+			// thread that first used Windows Forms: let that be this one, not the window thread.
+			Application.DoEvents();
 			Thread thread = new Thread(() => { foreach (Action action in work.GetConsumingEnumerable()) action(); });
 			thread.SetApartmentState(ApartmentState.STA);
 			thread.IsBackground = true;
@@ -59,10 +62,12 @@ namespace Tests
 			Assert.True(Start(action).Wait(20000), "the window thread is busy");
 		}
 
-		public static T Wait<T>(Func<T> found) where T : class
+		// Waits for found to give something, or for running to fail.
+		public static T Wait<T>(Func<T> found, Task running = null) where T : class
 		{
 			for (int i = 0; i < 200; i++)
 			{
+				if (running != null && running.IsFaulted) throw running.Exception;
 				T value = null;
 				try { value = found(); } catch (InvalidOperationException) { }
 				if (value != null) return value;
@@ -71,9 +76,9 @@ namespace Tests
 			throw new TimeoutException();
 		}
 
-		public static TForm WaitForm<TForm>() where TForm : Form
+		public static TForm WaitForm<TForm>(Task running) where TForm : Form
 		{
-			return Wait(() => Application.OpenForms.OfType<TForm>().FirstOrDefault(f => f.Visible));
+			return Wait(() => Application.OpenForms.OfType<TForm>().FirstOrDefault(f => f.Visible), running);
 		}
 
 		public static void Click(Form form, string button)
