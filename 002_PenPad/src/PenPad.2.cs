@@ -45,6 +45,7 @@ namespace Pen_Pad
 			// and return end Main here.
 			if( !Comman.GetInstance().GetActiveWord( ref word ) )
 			{
+				Application.DoEvents(); // Mono posts that exit as a quit message, which would close the box at once.
 				MessageBox.Show( ini.IniReadValue( "Pen Panel", "ACTIVE_WORD_ERROR" ), // 获取不到激活的 Word ，请运行Word程序后尝试。
 					"Pen Panel", MessageBoxButtons.OK, MessageBoxIcon.Error );
 				return;
