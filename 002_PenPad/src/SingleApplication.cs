@@ -1,20 +1,38 @@
 /*
- * Brings the pad that is already running to the front, for a second start.
+ * Brings the pad that is already running in another PenPad process to the front, for a second
+ * start.
  */
 using System;
-using System.Windows.Forms;
+using System.Diagnostics;
+using System.Runtime.InteropServices;
 
 namespace CommanUtil
 {
 	internal static class SingleApplication
 	{
+		private const int SW_RESTORE = 9;
+
+		[DllImport( "user32.dll" )]
+		private static extern bool IsIconic( IntPtr hWnd );
+		[DllImport( "user32.dll" )]
+		private static extern bool ShowWindow( IntPtr hWnd, int nCmdShow );
+		[DllImport( "user32.dll" )]
+		private static extern bool SetForegroundWindow( IntPtr hWnd );
+
 		public static void SwitchToCurrentInstance()
 		{
-			foreach( Form form in Application.OpenForms )
+			Process current = Process.GetCurrentProcess();
+			foreach( Process process in Process.GetProcessesByName( current.ProcessName ) )
 			{
-				if( form.Text == "Pen Panel" )
+				IntPtr hWnd = process.MainWindowHandle;
+				if( process.Id != current.Id && hWnd != IntPtr.Zero )
 				{
-					form.Invoke( new MethodInvoker( delegate { form.WindowState = FormWindowState.Normal; form.Activate(); } ) );
+					// 最小化时先还原，再放到最前面
+					if( IsIconic( hWnd ) )
+					{
+						ShowWindow( hWnd, SW_RESTORE );
+					}
+					SetForegroundWindow( hWnd );
 					return;
 				}
 			}

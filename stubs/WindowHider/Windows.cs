@@ -1,7 +1,8 @@
 /*
  * Replacement for the WindowHider window-list library, which no registry serves. It lists the
- * top-level windows of this machine's X display (the root window's children) through libX11 and
- * shows or minimises them.
+ * top-level windows of this machine's X display through libX11 (the root window's children and,
+ * under a window manager, the windows inside its frames that carry WM_STATE) and shows or
+ * minimises them.
  */
 using System;
 using System.Collections;
@@ -12,7 +13,8 @@ namespace WindowHider
 	public class Windows : IEnumerator
 	{
 		private IntPtr display;
-		private readonly IntPtr[] handles = new IntPtr[0];
+		private readonly ArrayList handles = new ArrayList();
+		private IntPtr wmState;
 		private int index = -1;
 
 		public Windows()
@@ -22,22 +24,50 @@ namespace WindowHider
 			{
 				return;
 			}
+			wmState = XInternAtom(display, "WM_STATE", true);
+			AddChildren(XDefaultRootWindow(display), true);
+		}
+
+		// Keeps the root window's children and every window below them that a window manager
+		// marks as a program's top-level window with WM_STATE.
+		private void AddChildren(IntPtr window, bool top)
+		{
 			IntPtr root, parent, children;
 			uint count;
-			if (XQueryTree(display, XDefaultRootWindow(display), out root, out parent, out children, out count) != 0 && children != IntPtr.Zero)
+			if (XQueryTree(display, window, out root, out parent, out children, out count) == 0 || children == IntPtr.Zero)
 			{
-				handles = new IntPtr[count];
-				for (int i = 0; i < count; i++)
-				{
-					handles[i] = Marshal.ReadIntPtr(children, i * IntPtr.Size);
-				}
-				XFree(children);
+				return;
 			}
+			for (int i = 0; i < count; i++)
+			{
+				IntPtr child = Marshal.ReadIntPtr(children, i * IntPtr.Size);
+				if (top || HasWmState(child))
+				{
+					handles.Add(child);
+				}
+				AddChildren(child, false);
+			}
+			XFree(children);
+		}
+
+		private bool HasWmState(IntPtr window)
+		{
+			IntPtr type, items, after, data;
+			int format;
+			if (wmState == IntPtr.Zero || XGetWindowProperty(display, window, wmState, IntPtr.Zero, IntPtr.Zero, false, IntPtr.Zero, out type, out format, out items, out after, out data) != 0)
+			{
+				return false;
+			}
+			if (data != IntPtr.Zero)
+			{
+				XFree(data);
+			}
+			return type != IntPtr.Zero;
 		}
 
 		public bool MoveNext()
 		{
-			if (++index < handles.Length)
+			if (++index < handles.Count)
 			{
 				return true;
 			}
@@ -52,7 +82,7 @@ namespace WindowHider
 
 		public object Current
 		{
-			get { return new Window(display, handles[index]); }
+			get { return new Window(display, (IntPtr)handles[index]); }
 		}
 
 		public void Reset()
@@ -68,6 +98,10 @@ namespace WindowHider
 		private static extern IntPtr XDefaultRootWindow(IntPtr display);
 		[DllImport("libX11.so.6")]
 		private static extern int XQueryTree(IntPtr display, IntPtr window, out IntPtr root, out IntPtr parent, out IntPtr children, out uint count);
+		[DllImport("libX11.so.6")]
+		private static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
+		[DllImport("libX11.so.6")]
+		private static extern int XGetWindowProperty(IntPtr display, IntPtr window, IntPtr property, IntPtr offset, IntPtr length, bool delete, IntPtr type, out IntPtr actualType, out int actualFormat, out IntPtr items, out IntPtr bytesAfter, out IntPtr data);
 		[DllImport("libX11.so.6")]
 		internal static extern int XFree(IntPtr data);
 	}
