@@ -39,12 +39,14 @@ namespace Tests
 		[Fact]
 		public void GenerateImportsAPagePerInkFileTitledByItsNameAndShowsTheLast()
 		{
-			File.WriteAllLines(Ini, new[] { @"C:\Notes\Ink.one", @"C:\ink.2024\note1.isf", @"D:\pen\note2.v2.isf" });
+			// A file name without a dot is a title as a whole, and a blank last line is no ink file.
+			File.WriteAllLines(Ini, new[] { @"C:\Notes\Ink.one", @"C:\ink.2024\note1.isf", @"D:\pen\note2.v2.isf", @"D:\pen.v1\sketch", "" });
 			string output = StartAndClick("GenBtn", false);
 			Assert.Contains(@"page C:\Notes\Ink.one | note1 | ", output);
 			Assert.Contains(@" | C:\ink.2024\note1.isf | 72,72", output);
 			Assert.Contains(@"page C:\Notes\Ink.one | note2.v2 | ", output);
-			Assert.EndsWith(@"navigate C:\Notes\Ink.one | note2.v2" + Environment.NewLine, output);
+			Assert.Contains(@"page C:\Notes\Ink.one | sketch | ", output);
+			Assert.EndsWith(@"navigate C:\Notes\Ink.one | sketch" + Environment.NewLine, output);
 		}
 
 		[Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Microsoft.Ink;
@@ -58,6 +59,12 @@ namespace Tests
 			word.Selection.MoveLeft(ref one, ref one, ref move);
 		}
 
+		// Whether the pad's timer, which pastes its ink, still runs.
+		private static bool Ticking(Form pad)
+		{
+			return ((System.Timers.Timer)pad.GetType().GetField("timer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pad)).Enabled;
+		}
+
 		private static Task Main(params string[] args)
 		{
 			return Ui.Start(() => typeof(PenPad).Assembly.EntryPoint.Invoke(null, new object[] { args }));
@@ -104,12 +111,15 @@ namespace Tests
 			try
 			{
 				Assert.True(Main().Wait(10000));
+				key.DeleteValue("EnableInkCollectionOnNonTablets");
+				Assert.True(Main().Wait(10000));
 			}
 			finally
 			{
 				key.SetValue("EnableInkCollectionOnNonTablets", 1);
 			}
-			Assert.Equal(new[] { "获取不到激活的 Word ，请运行Word程序后尝试。", "请先安装 Tablet PC Platform SDK 和 Tablet PC 2005 Components ……" }, Ui.Messages);
+			Assert.Equal(new[] { "获取不到激活的 Word ，请运行Word程序后尝试。", "请先安装 Tablet PC Platform SDK 和 Tablet PC 2005 Components ……",
+				"请先安装 Tablet PC Platform SDK 和 Tablet PC 2005 Components ……" }, Ui.Messages);
 		}
 
 		[Fact]
@@ -129,6 +139,7 @@ namespace Tests
 			Assert.Empty(((InkPicture)pad.Controls["InkPictureLeft"]).Ink.StrokeList);
 			pad.Invoke(new MethodInvoker(pad.Close));
 			Assert.True(main.Wait(10000));
+			Assert.False(Ticking(pad));
 		}
 
 		[Fact]
@@ -195,6 +206,7 @@ namespace Tests
 		[InlineData(false, 0, 0, 1800, 1200, "0,0,145,104")]
 		[InlineData(true, 0, 0, 7000, 1000, "0,0,700,100")]
 		[InlineData(false, 0, 0, 1000, 2000, "0,0,120,240")]
+		[InlineData(false, 0, 0, 400, 900, "0,0,80,180")]
 		public void WordInkPasteScalesTheInkByItsShape(bool english, int x, int y, int width, int height, string scaled)
 		{
 			// Without Word the paste stops after the scaling, and the scaled strokes stay.
@@ -240,6 +252,7 @@ namespace Tests
 			Assert.Equal(561 - 60, pad.Controls["CHINESE"].Left);
 			pad.Invoke(new MethodInvoker(pad.Close));
 			Assert.True(run.Wait(10000));
+			Assert.False(Ticking(pad));
 		}
 	}
 }

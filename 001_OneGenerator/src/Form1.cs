@@ -140,8 +140,8 @@ namespace OneGenerator
 			{
 				StreamReader dataStream = new StreamReader(configFile, System.Text.Encoding.Default);
 
-				// The first line is the section path, and every later line becomes an ink entry,
-				// blank lines included, until ReadLine returns null.
+				// The first line is the section path, and every later line that isn't blank becomes
+				// an ink entry, until ReadLine returns null.
 				oneFile = dataStream.ReadLine();
 
 				string isfFile = null;
@@ -150,7 +150,7 @@ namespace OneGenerator
 				{
 					isfFile = dataStream.ReadLine();
 
-					if (isfFile != null)
+					if (isfFile != null && isfFile.Trim() != "")
 					{
 						isfList.Add(isfFile);
 					}
@@ -261,9 +261,11 @@ namespace OneGenerator
 		{
 			// Example: for C:\ink\note1.isf, pos2 is the last backslash and pos1 the last dot, so
 			// the title is "note1". With no backslash pos2 is -1 and the title starts at index 0,
-			// while a path with no dot gives a negative length and Substring throws.
+			// and a file name with no dot is the title as a whole.
 			int pos1 = isfFile.LastIndexOf (".");
 			int pos2 = isfFile.LastIndexOf(@"\");
+			if (pos1 <= pos2)
+				pos1 = isfFile.Length;
 
 			string title = isfFile.Substring(pos2+1, pos1-pos2-1);
 			return title;

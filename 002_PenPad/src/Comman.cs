@@ -74,6 +74,7 @@ namespace Pen_Pad
 			Graphics gra = inkPic.CreateGraphics();
 			inkPic.Renderer.InkSpaceToPixel( gra, ref startpoint );
 			inkPic.Renderer.InkSpaceToPixel( gra, ref endpoint );
+			gra.Dispose();
 			Rectangle scaleRect = new Rectangle( startpoint.X, startpoint.Y, endpoint.X - startpoint.X, endpoint.Y - startpoint.Y );
 			inkPic.Invalidate( scaleRect );
 			inkPic.Update();
@@ -133,7 +134,8 @@ namespace Pen_Pad
 					inkPic.Ink.Strokes.Scale( 0.1F, 0.1F );
 				}
 				// Outside English mode the ink is scaled down again if either side exceeds 145.
-				// The divisor is the larger of the two overflow ratios, capped by width/120.
+				// The divisor is the larger of the two overflow ratios, capped by width/120 but never
+				// under 1, so ink already narrower than 120 isn't enlarged.
 				// Example: 290×100 gives max(2, 0.69) = 2 and min(2, 2.42) = 2, so the strokes
 				// become 145×50 at half their position.
 				if( mode != PadMode.EN_PAD )
@@ -142,7 +144,7 @@ namespace Pen_Pad
 					if( bounding.Width > 145 || bounding.Height > 145 )
 					{
 						float scale = Math.Min(	Math.Max( (float) bounding.Width / 145, (float) bounding.Height / 145 ),
-							(float) bounding.Width / 120 ); // 确保被缩短的一侧不超过120像素
+							Math.Max( (float) bounding.Width / 120, 1 ) ); // 确保被缩短的一侧不超过120像素
 						rect.X = (int) ( bounding.Left / scale );
 						rect.Y = (int) ( bounding.Top / scale );
 						rect.Width = (int) ( bounding.Width / scale );
@@ -193,6 +195,8 @@ namespace Pen_Pad
 				f3.inkEdit1.Font = f;
 				f3.inkEdit1.Copy();
 				sel.Paste();
+				f3.Dispose();
+				f.Dispose();
 
                 // 修正插入公式的位置和大小，并取消复制矩形的反转高亮
 

@@ -33,6 +33,7 @@ namespace Pen_Pad
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PenPad));
+            this.components = new System.ComponentModel.Container();
             this.buttonClear = new System.Windows.Forms.Button();
             this.buttonOK = new System.Windows.Forms.Button();
             this.buttonCancel = new System.Windows.Forms.Button();

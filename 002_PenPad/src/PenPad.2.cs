@@ -64,7 +64,7 @@ namespace Pen_Pad
             RegistryKey localM = Registry.LocalMachine;
             // Start-up stops unless this key exists and EnableInkCollectionOnNonTablets equals 1.
             RegistryKey softKey = localM.OpenSubKey( @"SOFTWARE\Microsoft\TabletPC\Controls" );
-            if( softKey == null || ( Int32 ) softKey.GetValue( "EnableInkCollectionOnNonTablets" ) != 1 )
+            if( softKey == null || ( softKey.GetValue( "EnableInkCollectionOnNonTablets" ) as Int32? ) != 1 )
             {
                 MessageBox.Show( null, ini.IniReadValue( "Pen Panel", "TABLETPC_SDK_ERROR" ), // 请先安装 Tablet PC Platform SDK 和 Tablet PC 2005 Components ……
                     "Pen Panel", MessageBoxButtons.OK, MessageBoxIcon.Error );
@@ -105,6 +105,7 @@ namespace Pen_Pad
                 {
                     PenPadEn pen3 = new PenPadEn();
                     result2 = pen3.ShowDialog();
+                    pen3.Dispose();
 
                     // result2 退出后，设置切换值
                     bool setvalue3 = false;
@@ -114,6 +115,7 @@ namespace Pen_Pad
                 {
                     if( tmp2 )
                     {
+                        penPad.Dispose();
                         penPad = new PenPad();
                         result = penPad.ShowDialog();
 

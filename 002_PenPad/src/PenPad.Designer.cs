@@ -15,6 +15,7 @@ namespace Pen_Pad
                 if (mutex != null)
                 {
                     mutex.ReleaseMutex();
+                    mutex.Close();
                 }
             }
             base.Dispose(disposing);

@@ -65,6 +65,7 @@ namespace Pen_Pad
 
         private void PenPad_FormClosed(object sender, FormClosedEventArgs e)
         {
+            timer.Stop();
             if (IsNotChange)
             {
                 this.Close();

@@ -82,6 +82,7 @@ namespace Pen_Pad
         }
         private void PenPadEn_FormClosed(object sender, FormClosedEventArgs e)
         {
+            timer.Stop();
             if (IsNotChange)
             {
                 this.Close();
@@ -160,9 +161,9 @@ namespace Pen_Pad
 
         private void CHINESE_Click(object sender, EventArgs e)
         {
-            this.Close();
             IsClose = true;
             IsNotChange = false;
+            this.Close();
             timer.Stop();
         }
 
