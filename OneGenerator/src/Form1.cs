@@ -2,7 +2,7 @@
  * Reads a settings file whose first line names a notebook section and whose later lines are ink
  * file paths. It builds one import XML document that adds a page and an ink object for each file,
  * and passes it to the OneNote simple importer. The Generate click runs GeneratorOne, which calls
- * PasteConfig, ActiveOnenote(2), GenXml2One and ActiveOnenote(3) in that order. The parsed section
+ * ParseConfig, ActiveOnenote(2), GenXml2One and ActiveOnenote(3) in that order. The parsed section
  * path and list travel between these methods only as arguments, with no shared fields.
  */
 using System;
@@ -116,9 +116,9 @@ namespace OneGenerator
 			ArrayList isfList = new ArrayList();
 
 			// Get onenote file name and isf names from configure file
-			PasteConfig(configFile, ref oneFile, ref isfList);
+			ParseConfig(configFile, ref oneFile, ref isfList);
 
-			// PasteConfig can leave oneFile null or the list empty after a failed read or an empty
+			// ParseConfig can leave oneFile null or the list empty after a failed read or an empty
 			// file, and then nothing is imported or activated.
 			if (isfList.Count < 1 || oneFile == null)
 			{
@@ -134,7 +134,7 @@ namespace OneGenerator
 			ActiveOnenote(3);
 		}
 
-		private void PasteConfig(string configFile, ref string oneFile, ref ArrayList isfList)
+		private void ParseConfig(string configFile, ref string oneFile, ref ArrayList isfList)
 		{
 			try
 			{

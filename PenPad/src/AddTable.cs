@@ -60,17 +60,17 @@ namespace Pen_Pad
 
             // 跳到当前文档尾
 
-			object objNull     = null;
-			object unit11      = Word.WdGoToItem.wdGoToLine; 
-			object unit22      = Word.WdGoToDirection.wdGoToNext;
-			object countInt100 = 100; 
-			object unitchara   = Word.WdUnits.wdCharacter;
-			object objZero     = Word.WdMovementType.wdMove;
+			object objNull = null;
+			object what    = Word.WdGoToItem.wdGoToLine; 
+			object which   = Word.WdGoToDirection.wdGoToNext;
+			object count   = 100; 
+			object unit    = Word.WdUnits.wdCharacter;
+			object move    = Word.WdMovementType.wdMove;
 
             // The cursor is moved forward by lines and then by characters, and a paragraph break
             // is added so the copy is pasted as a separate table.
-            sel.GoTo( ref unit11, ref unit22, ref countInt100, ref objNull );
-            sel.MoveRight( ref unitchara, ref countInt100, ref objZero );
+            sel.GoTo( ref what, ref which, ref count, ref objNull );
+            sel.MoveRight( ref unit, ref count, ref move );
             sel.TypeParagraph();
             sel.Paste();
 
@@ -87,8 +87,8 @@ namespace Pen_Pad
         {
             Word.Selection sel = app.Selection;
             object unit = Word.WdUnits.wdCharacter; 
-            object objZero = Word.WdMovementType.wdMove;
-            object objNeg1 = 1;
+            object move = Word.WdMovementType.wdMove;
+            object count = 1;
 
             // 选中第二行第一个单元格
 
@@ -105,7 +105,7 @@ namespace Pen_Pad
             {
                 // A table that is not a grid is only emptied and left without labels.
                 table.Select();
-                sel.Delete( ref unit, ref objNeg1 ); 
+                sel.Delete( ref unit, ref count ); 
                 return true;
             }
 
@@ -120,7 +120,7 @@ namespace Pen_Pad
             // 清除表格信息
 
             table.Select();
-            sel.Delete( ref unit, ref objNeg1 ); 
+            sel.Delete( ref unit, ref count ); 
 
             // 写入页码信息
 
@@ -144,8 +144,8 @@ namespace Pen_Pad
             {
                 table.Cell( 2, table.Columns.Count ).Select();
             }
-            sel.MoveRight( ref unit, ref objNeg1, ref objZero ); // 此处之后已修正位置
-            sel.MoveLeft( ref unit, ref objNeg1, ref objZero ); 
+            sel.MoveRight( ref unit, ref count, ref move ); // 此处之后已修正位置
+            sel.MoveLeft( ref unit, ref count, ref move ); 
             return true;
         }
 

@@ -153,7 +153,7 @@ namespace Pen_Pad
             this.Name = "PenPadEn";
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "Pen Panel";
-            this.Load += new System.EventHandler(this.Form2_Load);
+            this.Load += new System.EventHandler(this.PenPadEn_Load);
             ((System.ComponentModel.ISupportInitialize)(this.InkPictureEn)).EndInit();
             this.ResumeLayout(false);
         }

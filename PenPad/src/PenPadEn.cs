@@ -28,7 +28,7 @@ namespace Pen_Pad
             this.SetDesktopLocation(x, y);
         }
 
-        private void Form2_Load(object sender, EventArgs e)
+        private void PenPadEn_Load(object sender, EventArgs e)
         {
             this.FormClosed += new FormClosedEventHandler(PenPadEn_FormClosed);
             this.LocationChanged += new EventHandler(PenPadEn_LocationChanged);

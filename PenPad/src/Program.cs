@@ -90,42 +90,42 @@ namespace Pen_Pad
                 return; // 防止运行多个实例
             }
             DialogResult result = penPad.ShowDialog();
-            DialogResult result2 = DialogResult.No;
+            DialogResult resultEn = DialogResult.No;
 
-            bool tmp = false;
-            bool tmp2 = false;
-            PenPad.GetSelectValue( ref tmp );
+            bool penPadSwitch = false;
+            bool penPadEnSwitch = false;
+            PenPad.GetSelectValue( ref penPadSwitch );
             // A PenPad closed with Cancel while its flag is set opens PenPadEn, and a PenPadEn
             // closed with Cancel while its flag is set opens a new PenPad. After each dialog
             // closes, the flag of the form that asked for the switch is reset, and both flags are
             // read again at the end of every pass.
-            while( tmp || tmp2 )
+            while( penPadSwitch || penPadEnSwitch )
             {
-                if( result == DialogResult.Cancel && tmp != false )
+                if( result == DialogResult.Cancel && penPadSwitch != false )
                 {
-                    PenPadEn pen3 = new PenPadEn();
-                    result2 = pen3.ShowDialog();
-                    pen3.Dispose();
+                    PenPadEn penPadEn = new PenPadEn();
+                    resultEn = penPadEn.ShowDialog();
+                    penPadEn.Dispose();
 
-                    // result2 退出后，设置切换值
-                    bool setvalue3 = false;
-                    PenPad.setSelValue( ref setvalue3 );
+                    // resultEn 退出后，设置切换值
+                    bool selValue = false;
+                    PenPad.setSelValue( ref selValue );
                 }
-                else if( result2 == DialogResult.Cancel )
+                else if( resultEn == DialogResult.Cancel )
                 {
-                    if( tmp2 )
+                    if( penPadEnSwitch )
                     {
                         penPad.Dispose();
                         penPad = new PenPad();
                         result = penPad.ShowDialog();
 
                         // result 退出后，设置切换值
-                        bool setvalue4 = false;
-                        PenPadEn.SetSelValue( ref setvalue4 );
+                        bool selValue = false;
+                        PenPadEn.SetSelValue( ref selValue );
                     }
                 }
-                PenPad.GetSelectValue( ref tmp );
-                PenPadEn.GetSelectValue( ref tmp2 );
+                PenPad.GetSelectValue( ref penPadSwitch );
+                PenPadEn.GetSelectValue( ref penPadEnSwitch );
             }
         }
     }
