@@ -267,8 +267,7 @@ namespace OneGenerator
 			if (pos1 <= pos2)
 				pos1 = isfFile.Length;
 
-			string title = isfFile.Substring(pos2+1, pos1-pos2-1);
-			return title;
+			return isfFile.Substring(pos2+1, pos1-pos2-1);
 		}
 
 		private void ActiveOnenote(int nCmdShow)

@@ -51,8 +51,7 @@ namespace Pen_Pad
 			const string objName = "Word.Application";
 			try
 			{
-				object wordObj = Marshal.GetActiveObject( objName );  
-				app = (Word.Application)wordObj;        
+				app = (Word.Application) Marshal.GetActiveObject( objName );
 				Word._Document doc = app.ActiveDocument;
 			}
 			catch 
@@ -62,7 +61,9 @@ namespace Pen_Pad
 				return  false;
 			}
 			return true;
-		}       public void SmoothStroke( ref InkPicture inkPic, InkCollectorStrokeEventArgs e )
+		}
+
+        public void SmoothStroke( ref InkPicture inkPic, InkCollectorStrokeEventArgs e )
 		{
 			// Repaints only the area the new stroke covers. The bounding box is in ink space, so
 			// both corners are converted to pixels before building the rectangle, and Update
@@ -78,7 +79,9 @@ namespace Pen_Pad
 			Rectangle scaleRect = new Rectangle( startpoint.X, startpoint.Y, endpoint.X - startpoint.X, endpoint.Y - startpoint.Y );
 			inkPic.Invalidate( scaleRect );
 			inkPic.Update();
-		}       [MethodImpl( MethodImplOptions.Synchronized )]
+		}
+
+        [MethodImpl( MethodImplOptions.Synchronized )]
         public bool WordInkPaste( ref InkPicture inkPic, PadMode mode )
 		{
 			// Marked Synchronized, so two calls on the same instance never overlap. Returns false
@@ -94,8 +97,7 @@ namespace Pen_Pad
 				// 进行笔记的缩放和平移操作
 
 				Rectangle bounding = inkPic.Ink.Strokes.GetBoundingBox();
-				Rectangle rect;
-				rect = new Rectangle( );
+				Rectangle rect = new Rectangle( );
 				// Aspect ratio of the ink. A zero-height box with some width gives positive
 				// infinity, which takes the first branch outside English mode.
 				float rate = (float)(bounding.Width)/bounding.Height;
@@ -105,7 +107,7 @@ namespace Pen_Pad
 				// 800×600 becomes 160×120. Wider-than-tall ink is fitted to 180 wide and at least
 				// 130 high, e.g. 1800×1200 gives 180×120, raised to 180×130. English mode
 				// otherwise scales by a tenth.
-				if( rate > (float) 3.5 && mode != PadMode.EN_PAD )
+				if( rate > 3.5F && mode != PadMode.EN_PAD )
 				{
 					int width = 80;
 					int height = (int) (width / rate);
@@ -162,8 +164,10 @@ namespace Pen_Pad
 				inkPic.Ink.CanPaste();
 
 				// 获取活动的word对象
-				object objZero = 0;
-				object objOne  = 1;
+				object unit   = Word.WdUnits.wdCharacter;
+				object count  = 1;
+				object extend = Word.WdMovementType.wdExtend;
+				object move   = Word.WdMovementType.wdMove;
 				Word.Application word = null;
 				// word is used on the next line as soon as this returns; if Word cannot be reached
 				// it stays null, and the resulting exception lands in the catch below.
@@ -178,7 +182,7 @@ namespace Pen_Pad
 				// takes its place instead of being inserted beside it.
 				if( word.Options.Overtype )
 				{
-					sel.Delete( ref objOne, ref objOne );
+					sel.Delete( ref unit, ref count );
 				}
 
 				ValidSquareCell( ref sel );
@@ -200,9 +204,9 @@ namespace Pen_Pad
 
                 // 修正插入公式的位置和大小，并取消复制矩形的反转高亮
 
-				sel.MoveLeft( ref objOne, ref objOne, ref objOne );
+				sel.MoveLeft( ref unit, ref count, ref extend );
 				sel.Font.Size = fontsize;
-				sel.MoveRight( ref objOne, ref objOne, ref objZero );
+				sel.MoveRight( ref unit, ref count, ref move );
 
 				// 笔迹清除并刷新
 
@@ -305,8 +309,8 @@ namespace Pen_Pad
                 {
                     return false;
                 }
-                float const_max = (float) 999999;
-                float const_ignoreSpace = (float) 52;
+                float const_max = 999999;
+                float const_ignoreSpace = 52;
                 float width = sel.Cells.PreferredWidth;
                 float height = sel.Cells.Height;
                 if( height >= const_max )
@@ -341,7 +345,7 @@ namespace Pen_Pad
             {
                 return false;
             }
-            const float constNear = (float) 0.1;
+            const float constNear = 0.1F;
             float val = f1/f2;
             if( Math.Abs( val - 1 ) > constNear )
             {

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Ink = Microsoft.Ink;
-using RTF = System.Windows.Forms;
 using Word = Microsoft.Office.Interop.Word;
 using System.Threading;
 
@@ -52,8 +51,7 @@ namespace Pen_Pad
         
         private void PenPad_LocationChanged(System.Object sender, EventArgs e)
         {
-            Point p = this.Location; 
-            x = p.X;
+            x = this.Location.X;
             y = this.Location.Y;
         }
 
@@ -156,7 +154,7 @@ namespace Pen_Pad
         {
             Word.Application ActiveWord = null;
             Comman.GetInstance().GetActiveWord(ref ActiveWord);
-            object unit = 1;
+            object unit = Word.WdUnits.wdCharacter;
             object count = 1;
             ActiveWord.Selection.Delete(ref unit, ref count);
         }
@@ -172,8 +170,10 @@ namespace Pen_Pad
                 Doc.CellBackSpace(ref sel);
                 return;
             }
+            object unit = Word.WdUnits.wdCharacter;
             object count = 1;
-            ActiveWord.Selection.MoveLeft(ref count, ref count, ref count);
+            object extend = Word.WdMovementType.wdExtend;
+            ActiveWord.Selection.MoveLeft(ref unit, ref count, ref extend);
             ActiveWord.Selection.TypeBackspace();
         }
 

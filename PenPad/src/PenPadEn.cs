@@ -70,8 +70,7 @@ namespace Pen_Pad
         }
         private void PenPadEn_LocationChanged(System.Object sender, EventArgs e)
         {
-            Point p = this.Location; 
-            x = p.X;
+            x = this.Location.X;
             y = this.Location.Y;
         }
 
@@ -124,7 +123,7 @@ namespace Pen_Pad
         {
             Word.Application ActiveWord = null;
             Comman.GetInstance().GetActiveWord(ref ActiveWord);
-            object unit = 1;
+            object unit = Word.WdUnits.wdCharacter;
             object count = 1;
             ActiveWord.Selection.Delete(ref unit, ref count);
         }
@@ -133,8 +132,10 @@ namespace Pen_Pad
         {
             Word.Application ActiveWord = null;
             Comman.GetInstance().GetActiveWord(ref ActiveWord);
+            object unit = Word.WdUnits.wdCharacter;
             object count = 1;
-            ActiveWord.Selection.MoveLeft(ref count, ref count, ref count);
+            object extend = Word.WdMovementType.wdExtend;
+            ActiveWord.Selection.MoveLeft(ref unit, ref count, ref extend);
             ActiveWord.Selection.TypeBackspace();
         }
 

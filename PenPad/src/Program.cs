@@ -6,7 +6,6 @@
  * through static getter and setter methods, and it stops when neither flag is set.
  */
 using System;
-using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Ink;    // To use Ink functions
@@ -71,7 +70,7 @@ namespace Pen_Pad
                 return;
             }
 			Rectangle screenRect = Screen.PrimaryScreen.Bounds;
-			if( screenRect.Width < 1024 || Screen.PrimaryScreen.Bounds.Height < 768 )
+			if( screenRect.Width < 1024 || screenRect.Height < 768 )
 			{
 				MessageBox.Show( null, ini.IniReadValue( "Pen Panel", "RESOLUTION_ERROR" ), // 分辨率低于 1024 * 768 的用户，请调整分辨率为更大尺寸后使用。
 					"Pen Panel", MessageBoxButtons.OK, MessageBoxIcon.Error );
